@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class StopGamePlay : MonoBehaviour {
+
+
+	void Awake(){
+	
+	
+	GameObject gameplayMusic = GameObject.Find("GamePlayM");
+			if(gameplayMusic)
+			{
+				GamePlaySound.AudioBegin = false;
+				Destroy(gameplayMusic);	
+			} 
+	}
+
+	void Start () {
+	}
+	
+	void Update () {
+	
+	}
+	
+	void Main () {
+	}
+}

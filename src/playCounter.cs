@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class playCounter : MonoBehaviour {
+  
+  private bool detected = false;
+  
+  public GameObject fridgeOff;
+
+  void Start () {
+  
+  }
+  
+  void Update () {
+      if(Input.touchCount == 1)
+      {
+        Vector3 wp = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+        Vector2 touchPos = new Vector2(wp.x, wp.y);
+        switch(Input.GetTouch(0).phase)
+        {
+          case TouchPhase.Began:
+      if(!detected)
+      {
+            if (collider2D == Physics2D.OverlapPoint(touchPos))
+        {
+				if(AppController.isMusic)
+					AppController.ClickSound ();
+					
+          fridgeOff.SetActive(true);
+          gameObject.SetActive(false);
+        }
+        detected = true;
+          }
+          break;
+
+          case TouchPhase.Canceled:
+          case TouchPhase.Ended:
+            if(detected)
+              detected = false;
+            break;
+        }
+      } 
+  }
+  
+  void Main () {
+  }
+}
