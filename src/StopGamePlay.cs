@@ -6,7 +6,7 @@ public class StopGamePlay : MonoBehaviour {
 	void Awake(){
 	
 	
-	GameObject gameplayMusic = GameObject.Find("GamePlayM");
+	GameObject gameplayMusic = GameObject.Find("GamePlaySound");
 			if(gameplayMusic)
 			{
 				GamePlaySound.AudioBegin = false;
