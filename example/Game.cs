@@ -174,7 +174,7 @@ public static class Game {
 		Add<GamePlaySound> (Obj ("GamePlaySound")).SoundClip = Clip ("GameMusic");
 		GameObject next = Next (3).gameObject;
 		for (int i = 0; i < Fruits.Length; i++) {
-			b fruit = Add<b> (Art (Fruits[i]));
+			FlavorBtn fruit = Add<FlavorBtn> (Art (Fruits[i]));
 			fruit.btnType = i;
 			fruit.btnNext = next;
 		}

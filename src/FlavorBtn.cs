@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class b : MonoBehaviour {
+public class FlavorBtn : MonoBehaviour {
 
 	private bool detected = false;
 	public int btnType;
