@@ -183,7 +183,7 @@ public static class Game {
 	static void Cutting ()
 	{
 		Camera ();
-		c fruits = Add<c> (Obj ("Fruits"));
+		ShowChosenFruit fruits = Add<ShowChosenFruit> (Obj ("Fruits"));
 		fruits.flavors = new GameObject[Fruits.Length];
 		GameObject[][] pieces = new GameObject[Fruits.Length][];
 		for (int i = 0; i < Fruits.Length; i++) {

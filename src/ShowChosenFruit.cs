@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class c : MonoBehaviour {
+public class ShowChosenFruit : MonoBehaviour {
 	
 public GameObject[] flavors;
 	void Start ()
