@@ -5,11 +5,11 @@ public class Eating : MonoBehaviour {
 	public int btnType = -1;
 	private bool detected = false;
 	
-	private Animator Anim;
+	private Animator anim;
 	
 	void Start () {
-	Anim = GetComponent(typeof(Animator)) as Animator;
-	Anim.speed = 0;
+	anim = GetComponent(typeof(Animator)) as Animator;
+	anim.speed = 0;
 	}
 	
 	void Update () {
@@ -30,7 +30,7 @@ public class Eating : MonoBehaviour {
 				  }
 				  else
 				  {
-				  Anim.speed = 0;
+				  anim.speed = 0;
 				  }
 				  
 				  if(detected == true && AppController.isEating == true)
@@ -38,8 +38,8 @@ public class Eating : MonoBehaviour {
 				  	if(AppController.isMusic && !audio.isPlaying)
 		  				gameObject.audio.Play ();
 		  			
-				  	Anim = GetComponent(typeof(Animator)) as Animator;
-					Anim.speed = 1;
+				  	anim = GetComponent(typeof(Animator)) as Animator;
+					anim.speed = 1;
 				  }
 			  }
 			  detected = true;
@@ -51,7 +51,7 @@ public class Eating : MonoBehaviour {
 	          if(detected)
 			  {
 				gameObject.audio.Stop();
-	            Anim.speed = 0;
+	            anim.speed = 0;
 				detected = false;
 			  }
 	          break;
