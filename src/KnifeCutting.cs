@@ -17,11 +17,11 @@ public class KnifeCutting : MonoBehaviour {
 	private Vector3 initialPosition;	
 	[System.NonSerialized]
 	
-	private static int i = 0;
+	private static int cuts = 0;
 
     void Start()
     {
-    i = 0;
+    cuts = 0;
     initialPosition = transform.position;
     }
 
@@ -66,25 +66,25 @@ public class KnifeCutting : MonoBehaviour {
 									
               if(AppController.flavorNumber == 0)
               {
-              PineApplePieces[i].SetActive(false);
-              PineApplePieces[i + 1].SetActive(true);
+              PineApplePieces[cuts].SetActive(false);
+              PineApplePieces[cuts + 1].SetActive(true);
 
               transform.position = initialPosition;
               
-              i++;
+              cuts++;
               }
               
               else
               if(AppController.flavorNumber == 1)
               {
-              StawberryPieces[i].SetActive(false);
-              StawberryPieces[i + 1].SetActive(true);
+              StawberryPieces[cuts].SetActive(false);
+              StawberryPieces[cuts + 1].SetActive(true);
 
               transform.position = initialPosition;
               
-              i++;
+              cuts++;
               
-              if(i == 2)
+              if(cuts == 2)
               {
                                 btnNext.SetActive(true);
                                 AppController.isCuttingDone = true;
@@ -94,26 +94,26 @@ public class KnifeCutting : MonoBehaviour {
               else
               if(AppController.flavorNumber == 2)
               {
-              ApplePieces[i].SetActive(false);
-              ApplePieces[i + 1].SetActive(true);
+              ApplePieces[cuts].SetActive(false);
+              ApplePieces[cuts + 1].SetActive(true);
 
               transform.position = initialPosition;
               
-              i++;
+              cuts++;
               }
               
               else
               if(AppController.flavorNumber == 3)
               {
-              OrangePieces[i].SetActive(false);
-              OrangePieces[i + 1].SetActive(true);
+              OrangePieces[cuts].SetActive(false);
+              OrangePieces[cuts + 1].SetActive(true);
 
               transform.position = initialPosition;
               
-              i++;
+              cuts++;
               }
                
-                if(i == 3)
+                if(cuts == 3)
                 {
                   btnNext.SetActive(true);
                   AppController.isCuttingDone = true;
