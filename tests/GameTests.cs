@@ -203,7 +203,7 @@ public class GameTests {
 		Assert.Equal (0.5625f, Camera.main.aspect);
 	}
 
-	// the rules the jobs rest on
+	// the rules that play rests on
 
 	[Fact]
 	public void EscapeOnceOrTwiceTwoSecondsApartDoesNotQuit ()
